@@ -44,16 +44,20 @@ public class GameTests {
 		return Enumerable.Range(1, 3).Select(i => wing.FindChild("butterfly_" + i).GetComponent<SpriteRenderer>().sprite.name).ToArray();
 	}
 
-	/// <summary>Runs the reveal to its end and returns the tiles in the order they were shown.</summary>
+	/// <summary>
+	/// Runs the reveal to its end, checking that one tile shows at a time and none can be clicked,
+	/// and returns the tile shown in each frame.
+	/// </summary>
 	static List<string> Reveal() {
 		List<string> frames = new List<string>();
 		do {
 			GameObject[] visible = Tiles().Where(tile => tile.GetComponent<SpriteRenderer>().enabled).ToArray();
 			Assert.Single(visible);
+			Assert.All(Tiles(), tile => Assert.False(tile.GetComponent<Collider2D>().enabled));
 			frames.Add(visible[0].name);
 			Engine.Frame(Step);
 		} while (Engine.Waiting);
-		return frames.Distinct().ToList();
+		return frames;
 	}
 
 	[Fact]
@@ -82,12 +86,7 @@ public class GameTests {
 		Click(hidden.name);
 		Assert.False(hidden.GetComponent<SpriteRenderer>().enabled);
 
-		List<string> frames = new List<string>();
-		do {
-			frames.Add(string.Join(",", Tiles().Where(tile => tile.GetComponent<SpriteRenderer>().enabled).Select(tile => tile.name)));
-			Assert.All(Tiles(), tile => Assert.False(tile.GetComponent<Collider2D>().enabled));
-			Engine.Frame(Step);
-		} while (Engine.Waiting);
+		List<string> frames = Reveal();
 		// One frame was used by the click above; speed 1 is four frames of 0.25 s for each tile.
 		Assert.Equal(15, frames.Count);
 		Assert.Equal(4, frames.Distinct().Count());
@@ -101,7 +100,7 @@ public class GameTests {
 		Load();
 		Assert.Null(GameObject.Find("Magma"));
 		Click("Earth", "boxOne", "Fire", "boxTwo", "Spirit", "boxThree");
-		Click(Reveal().ToArray());
+		Click(Reveal().Distinct().ToArray());
 		RunUntilIdle();
 
 		Transform slot = GameObject.Find("slot1").transform;
@@ -116,7 +115,7 @@ public class GameTests {
 		Assert.All(Tiles(), tile => Assert.False(tile.GetComponent<SpriteRenderer>().enabled));
 
 		Click("Water", "boxOne", "Earth", "boxTwo", "Spirit", "boxThree");
-		Click(Reveal().ToArray());
+		Click(Reveal().Distinct().ToArray());
 		RunUntilIdle();
 		Assert.Equal(1, slot.childCount);
 		Assert.Equal(new[] { "Water wing 1", "Earth wing 2", "Spirit wing 3" }, Wings(GameObject.Find("slot2").transform.GetChild(0).FindChild("right")));
@@ -127,7 +126,7 @@ public class GameTests {
 	public void AWrongTileLosesResetsTheBoxesAndSummonsNothing() {
 		Load();
 		Click("Earth", "boxOne", "Fire", "boxTwo", "Spirit", "boxThree");
-		List<string> order = Reveal();
+		List<string> order = Reveal().Distinct().ToList();
 		Click(order[0]);
 		Assert.True(Engine.Click(order[2]));
 
