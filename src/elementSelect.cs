@@ -23,8 +23,7 @@ public class elementSelect : MonoBehaviour {
 	public Sprite highlight, regular;
 	public GameObject bgOne, bgTwo, bgThree;
 	/// <summary>
-	/// Each box click adds one, even when the same box is filled again, so three clicks on boxOne
-	/// also reach 3.
+	/// Only a box that is still empty adds one, so it takes all three boxes to reach 3.
 	/// </summary>
 	private static int elementCount = 0;
 	private SpriteRenderer boxSprite;
@@ -36,6 +35,7 @@ public class elementSelect : MonoBehaviour {
 	void Start () {
 		theElements = GameObject.Find("theElements");
 		elementSprites = theElements.GetComponentsInChildren<SpriteRenderer>();
+		boxSprite = GetComponent<SpriteRenderer>();
 		// Every instance's Start sets the shared counter back to zero.
 		elementCount = 0;
 
@@ -64,26 +64,32 @@ public class elementSelect : MonoBehaviour {
 		// A box click does nothing until an element has been picked, and the pick stays for later
 		// boxes.
 		if (isABox && selectedElement != null) {
-			// reset() uses boxSprite, and it is only assigned here.
+			// reset() uses boxSprite too, so Start assigns it as well.
 			boxSprite = GetComponent<SpriteRenderer>();
 			string name = this.name;
 			if (name == "boxOne") {
 				boxOneElement = selectedElement;
 				SpriteRenderer bgOneSprite = bgOne.GetComponent<SpriteRenderer>();
+				if (bgOneSprite.sprite != highlight) {
+					elementCount+=1;
+				}
 				bgOneSprite.sprite = highlight;
-				elementCount+=1;
 			}
 			if (name == "boxTwo") {
 				boxTwoElement = selectedElement;
 				SpriteRenderer bgTwoSprite = bgTwo.GetComponent<SpriteRenderer>();
+				if (bgTwoSprite.sprite != highlight) {
+					elementCount+=1;
+				}
 				bgTwoSprite.sprite = highlight;
-				elementCount+=1;
 			}
 			if (name == "boxThree") {
 				boxThreeElement = selectedElement;
 				SpriteRenderer bgThreeSprite = bgThree.GetComponent<SpriteRenderer>();
+				if (bgThreeSprite.sprite != highlight) {
+					elementCount+=1;
+				}
 				bgThreeSprite.sprite = highlight;
-				elementCount+=1;
 			}
 			foreach (SpriteRenderer sprite in elementSprites) {
 				// The picker's GameObject name must equal its element string for the sprite to be

@@ -77,7 +77,8 @@ public class GameTests {
 	[Fact]
 	public void ThreePlacementsShowTheTilesOneAtATimeThenMakeThemClickable() {
 		Load();
-		Click("Earth", "boxOne", "Fire", "boxTwo", "Spirit");
+		// A box filled again counts once: all three boxes are needed.
+		Click("Earth", "boxOne", "boxOne", "Fire", "boxOne", "boxTwo", "Spirit");
 		Assert.False(Engine.Waiting);
 		Click("boxThree");
 		Assert.True(Engine.Waiting);
