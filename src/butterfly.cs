@@ -85,7 +85,7 @@ public class butterfly : MonoBehaviour {
 
 
 	/// <summary>
-	/// Each call uses buttLocation[0], so at least one free location must remain.
+	/// Each call uses buttLocation[0], the next free location, while one remains.
 	/// </summary>
 	public void CreateButterfly() {
 		deadButterfly.SetActive(false);
@@ -108,14 +108,19 @@ public class butterfly : MonoBehaviour {
 
 		GameObject loc = GameObject.Find("locations");
 		locations locScript = loc.GetComponent<locations>();
-		newButterfly.transform.position = locScript.buttLocation[0].transform.position;
-		newButterfly.transform.localScale = locScript.buttLocation[0].transform.localScale;
-		newButterfly.transform.rotation = locScript.buttLocation[0].transform.rotation;
-		// The transform is copied from the slot first and then parented to it, so the butterfly
-		// stays in that spot.
-		newButterfly.transform.parent = locScript.buttLocation[0].transform;
-		// Removing the used slot makes the next butterfly take the next child.
-		locScript.buttLocation.RemoveAt(0);
+		if (locScript.buttLocation.Count > 0) {
+			newButterfly.transform.position = locScript.buttLocation[0].transform.position;
+			newButterfly.transform.localScale = locScript.buttLocation[0].transform.localScale;
+			newButterfly.transform.rotation = locScript.buttLocation[0].transform.rotation;
+			// The transform is copied from the slot first and then parented to it, so the butterfly
+			// stays in that spot.
+			newButterfly.transform.parent = locScript.buttLocation[0].transform;
+			// Removing the used slot makes the next butterfly take the next child.
+			locScript.buttLocation.RemoveAt(0);
+		} else {
+			// No free location is left, so the new butterfly is not shown.
+			newButterfly.SetActive(false);
+		}
 
 		// reset() only restores box visuals. The static box element names keep their values.
 		GameObject selectOne = GameObject.Find("boxOne");

@@ -121,6 +121,17 @@ public class GameTests {
 		Assert.Equal(1, slot.childCount);
 		Assert.Equal(new[] { "Water wing 1", "Earth wing 2", "Spirit wing 3" }, Wings(GameObject.Find("slot2").transform.GetChild(0).FindChild("right")));
 		Assert.NotNull(GameObject.Find("Nature"));
+
+		// Winning with all four slots taken shows no unplaced butterfly, resets the boxes and brings
+		// the dead butterfly back.
+		for (int round = 3; round <= 5; round++) {
+			Click("Earth", "boxOne", "Fire", "boxTwo", "Spirit", "boxThree");
+			Click(Reveal().Distinct().ToArray());
+			RunUntilIdle();
+		}
+		Assert.Equal("regular", Shown("bgOne"));
+		Assert.NotNull(GameObject.Find("dead_butterfly"));
+		Assert.DoesNotContain(Engine.Objects, go => go.name == "butterfly(Clone)" && go.transform.parent == null && go.activeInHierarchy);
 	}
 
 	[Fact]
