@@ -63,7 +63,7 @@ public class summonButterfly : MonoBehaviour {
 		// The sprites are set before cloning, so the copy carries them. SetParent keeps the world
 		// position (0, -0.93, 0) by default.
 		GameObject child = Instantiate(gameObject.transform.FindChild("right").gameObject
-		     ,new Vector3(0, -.93f, 0), Quaternion.identity) as GameObject;
+		     ,new Vector3(0, -.93f, 0), Quaternion.identity);
 		     GameObject otherWing = gameObject.transform.FindChild("left").gameObject;
 		     child.transform.SetParent(otherWing.transform);
 	}
