@@ -66,7 +66,6 @@ public class elementSelect : MonoBehaviour {
 		if (isABox && selectedElement != null) {
 			// reset() uses boxSprite too, so Start assigns it as well.
 			boxSprite = GetComponent<SpriteRenderer>();
-			string name = this.name;
 			if (name == "boxOne") {
 				boxOneElement = selectedElement;
 				SpriteRenderer bgOneSprite = bgOne.GetComponent<SpriteRenderer>();
