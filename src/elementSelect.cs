@@ -28,7 +28,7 @@ public class elementSelect : MonoBehaviour {
 	private static int elementCount = 0;
 	private SpriteRenderer boxSprite;
 
-	private GameObject butterflyScript;
+	private GameObject deadButterfly;
 	private butterfly b;
 
 	// Use this for initialization
@@ -39,8 +39,8 @@ public class elementSelect : MonoBehaviour {
 		// Every instance's Start sets the shared counter back to zero.
 		elementCount = 0;
 
-		butterflyScript = GameObject.Find("dead_butterfly");
-		b = butterflyScript.GetComponent<butterfly>();
+		deadButterfly = GameObject.Find("dead_butterfly");
+		b = deadButterfly.GetComponent<butterfly>();
 		b.magmaBox.SetActive(false);
 		b.mistBox.SetActive(false);
 		b.natureBox.SetActive(false);

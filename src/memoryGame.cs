@@ -95,8 +95,8 @@ public class memoryGame : MonoBehaviour {
 	void OnGameWin() {
 		print("you win");
 		StartCoroutine(HideButtons());
-		GameObject butterflyScript = GameObject.Find("dead_butterfly");
-		butterflyScript.GetComponent<butterfly>().CreateButterfly();
+		GameObject deadButterfly = GameObject.Find("dead_butterfly");
+		deadButterfly.GetComponent<butterfly>().CreateButterfly();
 	}
 
 	// if game lost, make button selections unclickable
