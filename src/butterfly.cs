@@ -90,7 +90,7 @@ public class butterfly : MonoBehaviour {
 	public void CreateButterfly() {
 		deadButterfly.SetActive(false);
 		// Start deactivated defaultButterfly, so the clone starts inactive and must be activated
-		// before summonButterfly's Awake has run.
+		// for summonButterfly's Awake to run before makeButterfly is called.
 		GameObject newButterfly = Instantiate(defaultButterfly);
 		newButterfly.SetActive(true);
 
