@@ -1,5 +1,5 @@
-// One test a job: each loads the scene, clicks and runs frames through the engine stand-in as the
-// example does, and checks what the scripts in src/ computed.
+// The tests load the scene, click and run frames through the engine stand-in as the example does,
+// and check what the scripts in src/ computed.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
